@@ -1,0 +1,10 @@
+using UnityEngine;
+using Facebook;
+
+namespace NativeDialogModes
+{
+	public enum eModes{
+		WEBVIEW_DIALOG_MODE,
+		FAST_APP_SWITCH_SHARE_DIALOG
+	};
+}
