@@ -85,7 +85,7 @@ public class Adtools_3 : MonoBehaviour
         Debug.Log("IZ_AS_OdgledanVideo");
         
         if(pozivZaZvezdicu){
-            GameObject.Find("Main Camera").SendMessage("OdgledanVideo", ima);
+            GameObject.Find("Main Camera").SendMessage("ActivatePhoto", ima);
         }
         else{
             GameObject.Find("Skripta").SendMessage("nastaviSaKlikPosleVidea", ima);

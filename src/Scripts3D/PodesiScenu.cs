@@ -583,6 +583,7 @@ public class PodesiScenu : MonoBehaviour
 							if (!int.TryParse (hit.transform.name.Substring (5, 2), out iIzabraniJezik)) {
 								iIzabraniJezik = 0;
 							}
+							PodesiJezik ();
 							vremeZadrskeZmajMenija = 0.0f;
 						}
 					
@@ -3019,6 +3020,7 @@ public class PodesiScenu : MonoBehaviour
 					}
 			}
 			}
+			PlayerPrefs.SetString ("LoadGame", "Yes");
 			PlayerPrefs.Save ();
 		}
 		public void BrisiSve(){

@@ -61,6 +61,10 @@ namespace UnityEngine
             if (Scenes.TryGetValue(name, out var build)) build();
         }
 
+        /// <summary>Adds a component whose fields the scene sets before its Awake, as Unity loads a scene.</summary>
+        public static T Add<T>(GameObject go, Action<T> setFields) where T : Component =>
+            (T)go.AddComponent(typeof(T), c => setFields((T)c));
+
         /// <summary>An object that is not in the scene, for Instantiate to copy (its children too).</summary>
         public static GameObject MakePrefab(GameObject root)
         {

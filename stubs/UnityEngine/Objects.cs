@@ -120,10 +120,13 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         /// <summary>Calls Awake and OnEnable of a script at once, as Unity does.</summary>
-        public Component AddComponent(Type type)
+        public Component AddComponent(Type type) => AddComponent(type, null);
+
+        internal Component AddComponent(Type type, Action<Component> setFields)
         {
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
+            setFields?.Invoke(c);
             if (c is MonoBehaviour b && activeInHierarchy) b.Wake();
             return c;
         }

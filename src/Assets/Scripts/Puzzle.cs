@@ -207,7 +207,7 @@ public class Puzzle : MonoBehaviour
         /*Dobavljanje nivoa koji je izabran*/
         try
         {
-            iLevel = PlayerPrefs.GetInt("PuzzleLEvel",2);
+            iLevel = PlayerPrefs.GetInt("PuzzleLEvel",1);
             switch (iLevel)
             {                
                     case 1: brojKomX = 2; break;
@@ -253,10 +253,12 @@ public class Puzzle : MonoBehaviour
             clickedOn = " ";
             mousePocPos = Input.mousePosition;
             clickedOn = RaycastFunct(Input.mousePosition);
+            startSwipe = clickedOn.Contains("pp_r");
+            if (startSwipe) offsetPart = GameObject.Find(clickedOn).transform.parent.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
         if (startSwipe == true)
         {
-           
+            GameObject.Find(clickedOn).transform.parent.position = Camera.main.ScreenToWorldPoint(Input.mousePosition) + offsetPart;
         }
         if (Input.GetMouseButtonUp(0))
         {
@@ -272,9 +274,12 @@ public class Puzzle : MonoBehaviour
                         imeDela = GameObject.Find(clickedOn).transform.name;
                         value = new Vector3(dictionary[imeDela].x, dictionary[imeDela].y, 0);
                         pom1 = new Vector3(GameObject.Find(imeDela).transform.position.x, GameObject.Find(imeDela).transform.position.y, 0);
+                        ProveriPozicijuKomada();
                     }
                     catch { }
             }
+            PressButtonAction(RaycastFunct(Input.mousePosition));
+            startSwipe = false;
             clickedOn = " ";
         }
         #endregion

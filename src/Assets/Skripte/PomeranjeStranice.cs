@@ -510,7 +510,7 @@ private PodesiScenu podScene;
         {
             GameObject.Find("slajder").transform.position = new Vector3(1.692f, GameObject.Find("slajder").transform.position.y, GameObject.Find("slajder").transform.position.z);
             GameObject.Find("boja").GetComponent<SpriteRenderer>().sprite = bojeLinija[4];
-            GameObject.Find("PuzzleModeNames").GetComponent<TextMesh>().text = Lokalizacija.xmlHolder.ChildNodes[14].InnerText + ": 169";
+            GameObject.Find("PuzzleModeNames").GetComponent<TextMesh>().text = Lokalizacija.xmlHolder.ChildNodes[14].InnerText + ": 196";
             if (PlayerPrefs.GetString("Mode", "oble") == "oble")
             {
                 GameObject.Find("maskaZaIgru").GetComponent<SpriteRenderer>().sprite = maskeZaSlike[8];
