@@ -200,8 +200,6 @@ static class Pages
         }
     }
 
-    public static readonly int[] Locked = Enumerable.Range(1, 48).Where(i => (i - 1) % 12 >= 6).ToArray();
-
     public static void GalleryPage()
     {
         GameObject start = null, down = null;
@@ -216,7 +214,7 @@ static class Pages
                 s.AddComponent<SpriteRenderer>();
                 s.AddComponent<BoxCollider>();
                 Make("Presao", s, s.transform.position.x, s.transform.position.y).AddComponent<SpriteRenderer>();
-                if (Locked.Contains(i)) Make("Kupi", s, s.transform.position.x, s.transform.position.y).AddComponent<SpriteRenderer>();
+                Make("Kupi", s, s.transform.position.x, s.transform.position.y).AddComponent<SpriteRenderer>();
                 s.transform.parent = down.transform;
             }
             start = Make("StartMenuChoose", null, 0, -3.2f, -3, 1);
@@ -247,7 +245,7 @@ static class Pages
         {
             g.startOptions = start;
             g.playDugme = Find("playDugme");
-            g.zakljucaneSlike = Locked.Select(i => Find("slika" + i)).ToList();
+            g.zakljucaneSlike = Enumerable.Range(1, 48).Select(i => Find("slika" + i)).ToList();
         });
     }
 
