@@ -88,7 +88,7 @@ static class Pages
         Host.Add<AudioScript>(audio, a => { a.muzika = new[] { new AudioClip(), new AudioClip(), new AudioClip() }; a.efekti = new[] { new AudioClip() }; });
         new GameObject("GameObjectFB").AddComponent<fb_>();
         var language = new GameObject("Language");
-        Host.Add<Jezici>(language, j => { j.Prevod = Enumerable.Range(0, 21).Select(i => Text("jezik" + i)).ToArray(); j.TexturePrevod = new[] { Make("TexturePrevod", null, 0, -9, 1) }; });
+        Host.Add<Jezici>(language, j => { j.Prevod = Enumerable.Range(0, 21).Select(i => Text("jezik" + i)).ToArray(); j.TexturePrevod = new[] { Make("TexturePrevod", null, 0, -9, 1) }; j.TexturePrevod[0].AddComponent<MeshRenderer>(); });
         j0 = language.GetComponent<Jezici>();
 
         var trans = Make("trans", null, 0, 0, 5, 10);
@@ -98,6 +98,7 @@ static class Pages
         Text("credit");
         Text("ExitText");
         var settings = Make("SettingsContainer", null, 0, 0, 0, 1);
+        settings.AddComponent<AnimationSettings>();
         Button("MusicEffect", settings, "SettingDugmeLevo", "SettingDugmeDesno", "musicIcon");
         Button("SoundEffect", settings, "SettingDugmeLevo", "SettingDugmeDesno", "soundicon");
         Button("HelpOption", settings, Setting);
@@ -109,6 +110,8 @@ static class Pages
         Button("PlayMusic2", settings);
         Make("NijeKupljeno", Make("SongData2", null, 0, -9), 0, -9).AddComponent<SpriteRenderer>().enabled = false;
         Button("Jezik03").tag = "Jezik";
+        Make("Kupi", Button("BackgroundBlock3"), 0, -9).AddComponent<SpriteRenderer>().enabled = false;
+        for (int i = 1; i <= 10; i++) Make("backCheck", Make("checkBackNum" + i, null, 0, -9).AddComponent<SpriteRenderer>().gameObject, 0, -9).AddComponent<SpriteRenderer>();
         foreach (var name in new[] { "settingsButton", "DugmeZaIzlaz", "aboutButton", "More", "MoreD", "googlePlay", "facebook", "googlePlus", "rate", "wizards", "moreGames1" })
             Button(name, null, name == "moreGames1" ? new[] { "moreGamesButton" } : new string[0]);
         foreach (var name in new[] { "backIkonica", "dialogZatvori", "SettingsPhoto", "MorePhoto", "ProPhoto" })

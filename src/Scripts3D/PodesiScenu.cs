@@ -1671,6 +1671,7 @@ public class PodesiScenu : MonoBehaviour
 
 							}	
 							}
+							SetOption = GetLastState ();
 
 						GameObject.Find ("ExitText").GetComponent<TextMesh> ().text = Lokalizacija.xmlHolder.ChildNodes [55].InnerText.Replace ("\\n", " ") + "?";
 						if (scene == "GamePage") {
