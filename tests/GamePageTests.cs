@@ -55,7 +55,7 @@ public class GamePageTests
     }
 
     [Fact]
-    public void CornerAndEdgeOptionsShowOnlyThosePiecesAndBack()
+    public void CornerEdgeAndHintOptionsShowOnlyThosePiecesOrTheGhostPicture()
     {
         Pages.Launch("GamePage", _ => PlayerPrefs.SetInt("PuzzleLEvel", 2));
         string[] Shown() => GameObject.FindGameObjectsWithTag("PuzzlePiece").Where(p => p.GetComponent<MeshRenderer>().enabled).Select(p => p.name).OrderBy(n => n).ToArray();
@@ -67,6 +67,12 @@ public class GamePageTests
         Assert.Equal(8, Shown().Length);
         Host.Tap(Pages.Find("EdgeOption"));
         Assert.Equal(9, Shown().Length);
+        var ghost = Pages.Get<PodesiScenu>("SetSettings").pozadina;
+        Host.Tap(Pages.Find("HintOption"));
+        Assert.False(ghost.activeSelf);
+        Host.Tap(Pages.Find("HintOption"));
+        Assert.True(ghost.activeSelf);
+        Assert.Same(Puzzle.IMG, ghost.GetComponent<Renderer>().material.mainTexture);
     }
 
     [Fact]
@@ -88,7 +94,7 @@ public class GamePageTests
     }
 
     [Fact]
-    public void SaveButtonWritesThePictureAsPng()
+    public void EndScreenButtonsSaveThePictureLinkAndGoBack()
     {
         Pages.Launch("GamePage");
         Host.Tap(Pages.Find("btnSave"));
@@ -98,6 +104,10 @@ public class GamePageTests
         Assert.True(saved.LoadImage(File.ReadAllBytes(file)));
         Assert.Equal((16, 16), (saved.width, saved.height));
         Assert.Contains(Host.ActivityCalls, c => c.Method == "SaveToSD" && (string)c.Args[0] == Pages.DataDir + "/Puzzle/Dragon1.png");
+        Host.Tap(Pages.Find("btnMoreGames"));
+        Assert.Equal(new[] { "https://play.google.com/store/apps/developer?id=Example+Studio" }, Host.OpenedUrls);
+        Host.Tap(Pages.Find("btnBack"));
+        Assert.Equal("GalleryPage", Application.loadedLevelName);
     }
 
     [Fact]

@@ -77,13 +77,12 @@ namespace UnityEngine
     /// <summary>Set by the host through Host.cs.</summary>
     public static class Input
     {
-        internal static bool held, pressed, released;
+        internal static bool pressed, released;
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; internal set; }
         public static bool multiTouchEnabled { get; set; } = true;
         public static bool GetMouseButtonDown(int button) => button == 0 && pressed;
         public static bool GetMouseButtonUp(int button) => button == 0 && released;
-        public static bool GetMouseButton(int button) => button == 0 && held;
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
     }
 
@@ -160,7 +159,6 @@ namespace UnityEngine
     {
         readonly byte[] data;
         public string error { get; }
-        public bool isDone => true;
 
         public WWW(string url)
         {
@@ -169,8 +167,6 @@ namespace UnityEngine
             try { data = File.ReadAllBytes(path); }
             catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { error = "Couldn't open file " + path; }
         }
-
-        public byte[] bytes => data;
 
         public Texture2D texture
         {

@@ -30,7 +30,7 @@ namespace UnityEngine
             Runtime.coroutines.Clear();
             Runtime.toDestroy.Clear();
             Runtime.levelToLoad = null;
-            Input.held = Input.pressed = Input.released = false;
+            Input.pressed = Input.released = false;
             Input.keysDown.Clear();
             Input.mousePosition = Vector3.zero;
             Time.now = 0;
@@ -84,9 +84,9 @@ namespace UnityEngine
             }
         }
 
-        public static void Press(Vector3 screen) { Input.mousePosition = screen; Input.pressed = Input.held = true; Frames(); }
+        public static void Press(Vector3 screen) { Input.mousePosition = screen; Input.pressed = true; Frames(); }
         public static void MoveTo(Vector3 screen) { Input.mousePosition = screen; Frames(); }
-        public static void Release(Vector3 screen) { Input.mousePosition = screen; Input.held = false; Input.released = true; Frames(); }
+        public static void Release(Vector3 screen) { Input.mousePosition = screen; Input.released = true; Frames(); }
         public static void Tap(Vector3 screen) { Press(screen); Release(screen); }
         public static void Tap(GameObject go) => Tap(ScreenPoint(go.transform.position));
         public static void Key(KeyCode key) { Input.keysDown.Add(key); Frames(); }

@@ -62,7 +62,6 @@ namespace UnityEngine
     {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         /// <summary>Rotation by z, then x, then y degrees (Unity's order).</summary>
         public static Quaternion Euler(Vector3 e)
