@@ -182,10 +182,8 @@ static class Pages
         Make("EndObjectBack", null, 0, -9).AddComponent<MeshCollider>().enabled = false;
         Button("btnHelp", null, Led);
         foreach (var name in new[] { "HintOption", "CornerOption", "EdgeOption" }) Button(name, null, Led);
-        foreach (var name in new[] { "btnSave", "btnFace", "btnBack", "btnMoreGames", "NextGame", "PlayAgain" })
-            Button(name, null, name == "NextGame" ? Green : name == "PlayAgain" ? new string[0] : new string[0]);
-        Make("Play1", null, 0, -9).AddComponent<SpriteRenderer>();
-        Make("Play2", null, 0, -9).AddComponent<SpriteRenderer>();
+        foreach (var name in new[] { "btnSave", "btnFace", "btnBack", "btnMoreGames" }) Button(name);
+        Button("NextGame", null, Green);
         Pitalica();
     }
 
