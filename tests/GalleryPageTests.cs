@@ -32,6 +32,15 @@ public class GalleryPageTests
     }
 
     [Fact]
+    public void TurningThePhoneKeepsTheGalleryPictures()
+    {
+        Pages.Launch("GalleryPage");
+        Host.SetScreen(800, 480);
+        Host.Frames();
+        Assert.All(Enumerable.Range(1, 48), i => Assert.Equal(i.ToString(), Pages.Get<SpriteRenderer>("slika" + i).sprite.name));
+    }
+
+    [Fact]
     public void TappingAFreePictureOpensItsStartOptionsAndPlayStartsTheGame()
     {
         Pages.Launch("GalleryPage");
@@ -145,9 +154,13 @@ public class GalleryPageTests
     }
 
     [Fact]
-    public void APictureFromThePhoneOpensTheStartOptionsAndPlays()
+    public void ThePhoneTileAsksTheActivityForAPictureThenPlaysThePickedOne()
     {
         Pages.Launch("GalleryPage");
+        Host.Tap(Pages.Find("AndroidSlika"));
+        Host.Frames(2);
+        Assert.Contains(Host.ActivityCalls, c => c.Method == "pickImage");
+        Assert.Equal("GalleryPage", Application.loadedLevelName);
         string file = Path.Combine(Directory.CreateDirectory(Pages.DataDir).FullName, "phone.png");
         File.WriteAllBytes(file, new Texture2D(12, 24).EncodeToPNG());
         Pages.Find("AndroidSlika").SendMessage("PostaviSliku", Pages.DataDir + "/missing.png");

@@ -69,13 +69,17 @@ public class MenuTests
     }
 
     [Fact]
-    public void ALanguageTappedIsAppliedAndSavedAndTheGamePageShowsIt()
+    public void ALanguageTappedIsAppliedAndSavedAndBothPagesShowItAfterARestart()
     {
         Pages.Launch("GalleryPage");
         Tap("Jezik03");
         Assert.Equal(3, PlayerPrefs.GetInt("Jezik"));
         Assert.Equal(("No", "Si"), (Pages.j0.Prevod[0].text, Pages.j0.Prevod[1].text));
-        Pages.Relaunch("GamePage", _ => PlayerPrefs.SetInt("Jezik", 3));
+        Host.Quit();
+        Pages.Relaunch("GalleryPage");
+        Assert.Equal(("No", "Si"), (Pages.j0.Prevod[0].text, Pages.j0.Prevod[1].text));
+        Pages.Relaunch("GamePage");
+        Assert.Equal(("No", "Si"), (Pages.j0.Prevod[0].text, Pages.j0.Prevod[1].text));
         Assert.Equal("Altri Giochi", Pages.Get<JeziciGame>("empty_LevelControl").Prevod[1].text);
     }
 
@@ -89,7 +93,7 @@ public class MenuTests
         Assert.Equal(x - 10, Pages.Find("EndObjectContainer").transform.position.x, 3);
         Tap("NoButton");
         Assert.Equal(x, Pages.Find("EndObjectContainer").transform.position.x, 3);
-        Tap("DugmeZaIzlaz");
+        Back();
         Tap("yesButton");
         Assert.True(Host.QuitRequested);
 

@@ -25,6 +25,7 @@ static class Pages
     {
         Host.Reset(DataDir);
         PodesiScenu.SetPhoneImage = false;
+        Postavi.teks = null;
         PodesiScenu.introScene = true;
         GalleryScene.Kupi = GalleryScene.Pobeda = GalleryScene.nextZakljucan = false;
         Adtools_3.imaRewardVideo = Adtools_3.odgledanVideo = false;

@@ -175,6 +175,7 @@ public class PodesiScenu : MonoBehaviour
 		bSound = PlayerPrefs.GetString ("Sound", "OFF") == "ON" ? true : false;
 		mEffect = PlayerPrefs.GetString ("Effect", "ON") == "ON" ? true : false;
 		iLevel = PlayerPrefs.GetInt ("PuzzleLEvel", 1);
+		PodesiJezik ();
 		if (PlayerPrefs.GetInt("Podesavanja",0)==0)
 			{
 			bDown = false;
@@ -544,9 +545,13 @@ public class PodesiScenu : MonoBehaviour
 					}
 
 						if (hit.transform.name == "AndroidSlika") {
+							if (Postavi.teks == null) {
+								StartCoroutine (AddPicture ());
+							} else {
 							SetPhoneImage = true;
 							IMG = Postavi.teks;	
 							Application.LoadLevel ("GamePage");
+							}
 						}
 						
 						if (hit.transform.name == "View") {
