@@ -177,7 +177,13 @@ public class GalleryPageTests
         Host.Frames(40);
         Assert.Equal("GamePage", Application.loadedLevelName);
         Assert.Same(Postavi.teks, Puzzle.IMG);
-        Assert.Equal(8, Pages.Get<Puzzle>("empty_LevelControl").dictionary.Count);
+        var puzzle = Pages.Get<Puzzle>("empty_LevelControl");
+        Assert.Equal(8, puzzle.dictionary.Count);
+        while (puzzle.dictionary.Count > 0)
+            Pages.DragPiece(puzzle.dictionary.Keys.First(), Vector3.zero);
+        Host.Frames(60);
+        Assert.Same(Postavi.teks, Pages.Get<SpriteRenderer>("GallerySetPhoto").sprite.texture);
+        Assert.Equal("", PlayerPrefs.GetString("1"));
     }
 }
 

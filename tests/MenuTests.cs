@@ -47,6 +47,8 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("SongNum"));
         Assert.Same(Pages.Get<AudioScript>("AudioHolder").muzika[1], music.clip);
         Assert.True(music.isPlaying);
+        Host.Key(KeyCode.L);
+        Assert.Equal(1, PlayerPrefs.GetInt("SongNum"));
     }
 
     [Fact]
@@ -141,6 +143,10 @@ public class MenuTests
         Assert.True(fb_.isInit);
         Tap("Share");
         Assert.Equal(new[] { "Sharing on Facebook failed|Facebook" }, Calls("CheckFaceShare"));
+        Facebook.FB.LoginCancelled = true;
+        Tap("Share");
+        Tap("Share");
+        Assert.Equal(3, Host.Log.Count(l => l == "Log In"));
         Tap("SetWall");
         string dir = Path.Combine(Pages.DataDir, "Puzzle");
         Assert.Equal(new[] { dir + "/Wallpaper.png" }, Calls("wallpaper"));

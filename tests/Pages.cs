@@ -33,6 +33,7 @@ static class Pages
         AnimationSettings.pocniAnimacijuNaDole = AnimationSettings.pocniAnimacijuNaGore = AnimationSettings.pocniAnimacijuNaDoleObrnuto = false;
         Puzzle.madeMove = false;
         fb_.isInit = false;
+        Facebook.FB.LoginCancelled = false;
         Host.Scenes["GamePage"] = GamePage;
         Host.Scenes["GalleryPage"] = GalleryPage;
         setPrefs?.Invoke(level);

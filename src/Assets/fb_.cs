@@ -161,6 +161,7 @@ public class fb_ : MonoBehaviour
             lastResponse = "Login cancelled by Player";
 
             fbShow = false;
+            pozovi_fb_login = false;
 
 
             if (!Application.isEditor)
@@ -181,8 +182,6 @@ public class fb_ : MonoBehaviour
             bInviteFriends = false;
             lastResponse = "Login was successful!";
             pozovi_fb_login = true;
-
-            StartCoroutine(GameObject.Find("GameObjectFB").GetComponent<fb_>().SharePhoto(GameObject.Find("SetSettings").GetComponent<PodesiScenu>().IMG));
         }
         else
         {

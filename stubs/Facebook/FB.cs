@@ -1,6 +1,6 @@
 // Stand-in for the Facebook SDK for Unity (FB, FBResult, HttpMethod, MiniJSON).
 // Sign-in is a service that is not rebuilt: initialising works, nobody is ever logged in, and every call that would
-// need a signed-in user answers with an error.
+// need a signed-in user answers with an error (a test may have the player close the login dialog instead).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -32,7 +32,14 @@ namespace Facebook
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null, string authResponse = null) =>
             onInitComplete?.Invoke();
 
-        public static void Login(string scope = "", FacebookDelegate callback = null) => Refuse(callback);
+        /// <summary>Set by a test: the player closes the login dialog, which then answers with no error and nobody logged in.</summary>
+        public static bool LoginCancelled;
+
+        public static void Login(string scope = "", FacebookDelegate callback = null)
+        {
+            if (LoginCancelled) callback?.Invoke(new FBResult(""));
+            else Refuse(callback);
+        }
 
         public static void API(string query, HttpMethod method, FacebookDelegate callback = null, WWWForm formData = null) => Refuse(callback);
 

@@ -609,7 +609,7 @@ public class Puzzle : MonoBehaviour
     IEnumerator AnimcijaKraj()
     {
         Debug.Log("Presao puzzlu: " + nazSl);
-                    PlayerPrefs.SetString(nazSl, "presao");
+                    if (PodesiScenu.SetPhoneImage == false) PlayerPrefs.SetString(nazSl, "presao");
                     PosAreSet = false;
         /*Ukoliko se ne radi o posebnom izboru slike sa telefona(Posebna opcija) cuva se podatak o tome 
          * da je slika sastavljena i da je zavrsena kao uspesno sastavljena
@@ -645,8 +645,8 @@ public class Puzzle : MonoBehaviour
 	Adtools_3.showInterstitial("GameOver_A");
         }
         ekranZaKraj.SetActive(true);
-        ((SpriteRenderer)GameObject.Find("GallerySetPhoto").transform.GetComponent<SpriteRenderer>()).sprite=
-            (Sprite)Resources.Load("Start/Slike/" + nazSl, typeof(Sprite));
+        ((SpriteRenderer)GameObject.Find("GallerySetPhoto").transform.GetComponent<SpriteRenderer>()).sprite= PodesiScenu.SetPhoneImage ?
+            Sprite.Create(Postavi.teks, new Rect(0, 0, Postavi.teks.width, Postavi.teks.height), new Vector2(0.5f, 0.5f)) : (Sprite)Resources.Load("Start/Slike/" + nazSl, typeof(Sprite));
     }
 
     Vector3 value;

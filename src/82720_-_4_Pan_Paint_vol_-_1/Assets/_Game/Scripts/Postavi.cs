@@ -54,14 +54,15 @@ public class Postavi : MonoBehaviour
            // Dodato da pre povlacenja slike iz gallerija ugasi reklamu
            GameObject.Find("Main Camera").GetComponent<GalleryScene>().CallIntro();
 
-             //kreiranje Texture osnove spram skinute slike (visine i sirine slike)
+             //kreiranje Texture osnove (LoadImageIntoTexture joj daje visinu i sirinu skinute slike), prethodna se unistava
 
-            teks = new Texture2D(((Texture)www.texture).width, ((Texture)www.texture).height, TextureFormat.ARGB32, false);
+            if (teks != null) Destroy(teks);
+            teks = new Texture2D(2, 2, TextureFormat.ARGB32, false);
 
             //Ucitaj sliku u Texture2D
             www.LoadImageIntoTexture(teks);
 
-            this.gameObject.transform.localScale = new Vector3(((Texture)www.texture).width / (((Texture)www.texture).height * 5f), this.gameObject.transform.localScale.y, ((Texture)www.texture).height / (((Texture)www.texture).height * 5f));
+            this.gameObject.transform.localScale = new Vector3(teks.width / (teks.height * 5f), this.gameObject.transform.localScale.y, teks.height / (teks.height * 5f));
             this.GetComponent<Renderer>().material.mainTexture = teks;
 
             PodesiScenu.SetPhoneImage = true;
