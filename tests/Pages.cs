@@ -28,8 +28,8 @@ static class Pages
         Postavi.teks = null;
         PodesiScenu.introScene = true;
         GalleryScene.Kupi = GalleryScene.Pobeda = GalleryScene.nextZakljucan = false;
-        Adtools_3.imaRewardVideo = Adtools_3.odgledanVideo = false;
-        Adtools_3.pozivZaZvezdicu = true;
+        AD_tools.imaRewardVideo = AD_tools.odgledanVideo = false;
+        AD_tools.pozivZaZvezdicu = true;
         AnimationSettings.pocniAnimacijuNaDole = AnimationSettings.pocniAnimacijuNaGore = AnimationSettings.pocniAnimacijuNaDoleObrnuto = false;
         Puzzle.madeMove = false;
         fb_.isInit = false;
@@ -84,7 +84,7 @@ static class Pages
 
         var init = new GameObject("_init");
         init.AddComponent<DugmiciKomunikacija>();
-        init.AddComponent<Adtools_3>();
+        init.AddComponent<AD_tools>();
         var audio = new GameObject("AudioHolder");
         audio.AddComponent<AudioSource>();
         Host.Add<AudioScript>(audio, a => { a.muzika = new[] { new AudioClip(), new AudioClip(), new AudioClip() }; a.efekti = new[] { new AudioClip() }; });

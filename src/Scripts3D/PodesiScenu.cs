@@ -320,7 +320,7 @@ public class PodesiScenu : MonoBehaviour
 			GameObject.Find ("credit").GetComponent<TextMesh> ().text = Credit;
 			bannerHide = true;
 			bannerHideOld = true;
-			Adtools_3.HideBanner ();
+			AD_tools.HideBanner ();
 
 			d_k = GameObject.Find ("_init").GetComponent<DugmiciKomunikacija> ();
 			CloseBTN.SetActive (false);
@@ -410,10 +410,10 @@ public class PodesiScenu : MonoBehaviour
 			if(bannerHideOld != bannerHide){
 				bannerHideOld=bannerHide;
 				if(bannerHide==false){
-					Adtools_3.ShowBanner ();
+					AD_tools.ShowBanner ();
 				}
 				else{
-					Adtools_3.HideBanner ();
+					AD_tools.HideBanner ();
 				}
 				}
 
@@ -432,7 +432,7 @@ public class PodesiScenu : MonoBehaviour
 				if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
 					imeObjekta = hit.transform.name;
 						Debug.Log (imeObjekta);
-					Adtools_3.DaLiImaVideo();
+					AD_tools.DaLiImaVideo();
 
 					if (imeObjekta == "CLOSE") {
 						Debug.Log ("CLOSEEEEEEE");
@@ -474,7 +474,7 @@ public class PodesiScenu : MonoBehaviour
 					string objWatchVideo="PitalicaVideo/WatchButtonNew/watchvideo1";
 					string objNoWatchVideo="PitalicaVideo/WatchButtonNew/watchvideo2";
 
-							if(Adtools_3.imaRewardVideo==true){
+							if(AD_tools.imaRewardVideo==true){
 					GameObject.Find(objWatchVideo).GetComponent<TextMesh>().text="Watch video";
 					GameObject.Find(objNoWatchVideo).GetComponent<TextMesh>().text="to unlock the puzzle";
 
@@ -487,9 +487,9 @@ public class PodesiScenu : MonoBehaviour
 						Debug.Log(ime);
 					string imeSlajdova="slika"+redniBrojSlike.ToString();
 					
-					Adtools_3.PrikaziRewardVideo();
+					AD_tools.PrikaziRewardVideo();
 
-					if(Adtools_3.odgledanVideo==true){
+					if(AD_tools.odgledanVideo==true){
 					PlayerPrefs.SetString("NazivSlike",redniBrojSlike.ToString());
 					GalleryScene.Pobeda=true;
 						PlayerPrefs.SetString(imeSlajdova,"otkljucan");
@@ -1522,7 +1522,7 @@ public class PodesiScenu : MonoBehaviour
 					
 							string objWatchVideo="PitalicaVideo/WatchButton/watchvideo1";
 					string objNoWatchVideo="PitalicaVideo/WatchButton/watchvideo2";
-							if(imeObjekta == imeObjektaProvera && Adtools_3.imaRewardVideo==true){
+							if(imeObjekta == imeObjektaProvera && AD_tools.imaRewardVideo==true){
 					GameObject.Find(objWatchVideo).GetComponent<TextMesh>().text="Watch video";
 					GameObject.Find(objNoWatchVideo).GetComponent<TextMesh>().text="to unlock the puzzle";
 					
@@ -1533,7 +1533,7 @@ public class PodesiScenu : MonoBehaviour
 					string imeSlajdova="slika"+redniBrojSlike.ToString();
 					PlayerPrefs.SetString(imeSlajdova,"otkljucan");
 					GameObject.Find(ime).transform.FindChild("Kupi").GetComponent<SpriteRenderer>().enabled=false;
-					Adtools_3.PrikaziRewardVideo();
+					AD_tools.PrikaziRewardVideo();
 
 						}else{
 							GameObject.Find(objWatchVideo).GetComponent<TextMesh>().text="No video";

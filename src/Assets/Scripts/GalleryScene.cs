@@ -58,7 +58,7 @@ public class GalleryScene : MonoBehaviour {
 		{
 			if (PlayerPrefs.GetString("Preskoci_Interstitial_Home", "Yes") == "No")
 			{
-				Adtools_3.showInterstitial("BackToHome");
+				AD_tools.showInterstitial("BackToHome");
 
 			}
 			PlayerPrefs.SetString("Preskoci_Interstitial_Home", "No");

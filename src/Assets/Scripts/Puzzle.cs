@@ -641,8 +641,8 @@ public class Puzzle : MonoBehaviour
 	   int AB=UnityEngine.Random.Range(1, 3);
         PlayerPrefs.SetInt("AB_testing", 1);
 		if(PlayerPrefs.GetInt("AB_testing",1)==1){ 
-        Adtools_3 ad_tools = GameObject.Find("_init").GetComponent<Adtools_3>();
-	Adtools_3.showInterstitial("GameOver_A");
+        AD_tools ad_tools = GameObject.Find("_init").GetComponent<AD_tools>();
+	AD_tools.showInterstitial("GameOver_A");
         }
         ekranZaKraj.SetActive(true);
         ((SpriteRenderer)GameObject.Find("GallerySetPhoto").transform.GetComponent<SpriteRenderer>()).sprite= PodesiScenu.SetPhoneImage ?

@@ -35,7 +35,3 @@ public class splashScreen : MonoBehaviour
 		PlayerPrefs.SetString ("market", market);
 	}
 }
-
-internal class UnusedType
-{
-}

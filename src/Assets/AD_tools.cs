@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Adtools_3 : MonoBehaviour
+public class AD_tools : MonoBehaviour
 {
 
     public static bool imaRewardVideo;
@@ -40,7 +40,7 @@ public class Adtools_3 : MonoBehaviour
             }
         }
         
-        Debug.Log("Bool promenljiva za video: " + Adtools_3.imaRewardVideo);
+        Debug.Log("Bool promenljiva za video: " + AD_tools.imaRewardVideo);
         
         return imaRewardVideo;
     }
@@ -48,7 +48,7 @@ public class Adtools_3 : MonoBehaviour
     public static void PrikaziRewardVideo(){
         
         if(Application.isEditor){
-           Adtools_3.odgledanVideo = true;
+           AD_tools.odgledanVideo = true;
            return;
         }
         
