@@ -1972,8 +1972,8 @@ public class PodesiScenu : MonoBehaviour
 		
 		void PodesiJezik ()
 		{
-			Jezici portugalJezik = (Jezici)GameObject.Find ("Language").transform.GetComponent (typeof(Jezici));
-			portugalJezik.Lokalizuj (iIzabraniJezik);
+			Jezici jezici = (Jezici)GameObject.Find ("Language").transform.GetComponent (typeof(Jezici));
+			jezici.Lokalizuj (iIzabraniJezik);
 			PlayerPrefs.SetInt ("Jezik", iIzabraniJezik);
 			SetJezik_slika ();
 		}

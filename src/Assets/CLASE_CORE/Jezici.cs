@@ -5,31 +5,28 @@ public class Jezici : UnityEngine.MonoBehaviour
     public UnityEngine.TextMesh[] Prevod;
     public UnityEngine.GameObject[] TexturePrevod;
     public static int idJezik;
-    public Jezici()
-    {
-    }
     public static int RemComInt = 0;
     private void Start()
     {
     }
     public static void SnimiBool(string stmp, bool btmp)
     {
-        int num;
+        int itmp;
         if (btmp)
         {
-            num = 1;
+            itmp = 1;
         }
         else
         {
-            num = 0;
+            itmp = 0;
         }
-        UnityEngine.PlayerPrefs.SetInt(stmp, num);
+        UnityEngine.PlayerPrefs.SetInt(stmp, itmp);
     }
     public static bool UcitajBool(string stmp)
     {
-        int @int = UnityEngine.PlayerPrefs.GetInt(stmp, 0);
+        int itmp = UnityEngine.PlayerPrefs.GetInt(stmp, 0);
         bool result;
-        if (@int == 1)
+        if (itmp == 1)
         {
             result = true;
         }
@@ -71,32 +68,25 @@ public class Jezici : UnityEngine.MonoBehaviour
     private System.Collections.IEnumerator zamenitexture(int n)
     {
         yield return new UnityEngine.WaitForSeconds(0.1f);
-        UnityEngine.Texture texture;
         switch (n)
         {
             case 15:
-                texture = (UnityEngine.Resources.Load("prevodi/1") as UnityEngine.Texture);
-                this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = texture;
-                texture = null;
+                this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("prevodi/1") as UnityEngine.Texture;
                 break;
             case 19:
-                texture = (UnityEngine.Resources.Load("prevodi/2") as UnityEngine.Texture);
-                this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = texture;
-                texture = null;
+                this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("prevodi/2") as UnityEngine.Texture;
                 break;
         }
         yield break;
     }
     public void DefaultTexture()
     {
-        UnityEngine.Texture mainTexture = UnityEngine.Resources.Load("prevodi/empty") as UnityEngine.Texture;
-        this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = mainTexture;
-        mainTexture = null;
+        this.TexturePrevod[0].GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("prevodi/empty") as UnityEngine.Texture;
     }
     public void Lokalizuj(int n)
     {
-        string text = "  1.99 $";
-        string text2 = "  2.99 $";
+        string cena1 = "  1.99 $";
+        string cena2 = "  2.99 $";
         this.DefaultTexture();
         switch (n)
         {
@@ -117,8 +107,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Unlock this dragon";
                 this.Prevod[14].text = "Unlock all dragons";
                 this.Prevod[15].text = "Remove adds";
-                this.Prevod[16].text = "Discount" + text;
-                this.Prevod[17].text = "Discount" + text2;
+                this.Prevod[16].text = "Discount" + cena1;
+                this.Prevod[17].text = "Discount" + cena2;
                 this.Prevod[18].text = "Buy now!";
                 this.Prevod[19].text = "Buy now!";
                 this.Prevod[20].text = "Restore purchase";
@@ -140,8 +130,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Débloquez ce dragon";
                 this.Prevod[14].text = "Débloquez tous les dragons";
                 this.Prevod[15].text = "Suppimez pubs";
-                this.Prevod[16].text = "Réduction" + text;
-                this.Prevod[17].text = "Réduction" + text2;
+                this.Prevod[16].text = "Réduction" + cena1;
+                this.Prevod[17].text = "Réduction" + cena2;
                 this.Prevod[18].text = "Achetez maintenant!";
                 this.Prevod[19].text = "Achetez maintenant!";
                 this.Prevod[20].text = "Restaurez achat";
@@ -163,8 +153,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Entsperre dieser Drachen";
                 this.Prevod[14].text = "Entsperre alle Drachen";
                 this.Prevod[15].text = "Entferne Werbung";
-                this.Prevod[16].text = "Rabatt" + text;
-                this.Prevod[17].text = "Rabatt" + text2;
+                this.Prevod[16].text = "Rabatt" + cena1;
+                this.Prevod[17].text = "Rabatt" + cena2;
                 this.Prevod[18].text = "Kaufe jetzt!";
                 this.Prevod[19].text = "Kaufe jetzt!";
                 this.Prevod[20].text = "Kauf wiederherstellen!";
@@ -186,8 +176,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Sblocca questo drago";
                 this.Prevod[14].text = "Sblocca tutti i draghi";
                 this.Prevod[15].text = "Rimuovi gli annunci";
-                this.Prevod[16].text = "Sconto" + text;
-                this.Prevod[17].text = "Sconto" + text2;
+                this.Prevod[16].text = "Sconto" + cena1;
+                this.Prevod[17].text = "Sconto" + cena2;
                 this.Prevod[18].text = "Compra adesso!";
                 this.Prevod[19].text = "Compra adesso!";
                 this.Prevod[20].text = "Ripristina";
@@ -209,8 +199,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Desbloquea este dragon";
                 this.Prevod[14].text = "Desbloquea todos los dragones";
                 this.Prevod[15].text = "Elimina ads";
-                this.Prevod[16].text = "Descuento" + text;
-                this.Prevod[17].text = "Descuento" + text2;
+                this.Prevod[16].text = "Descuento" + cena1;
+                this.Prevod[17].text = "Descuento" + cena2;
                 this.Prevod[18].text = "Comprar ahora!";
                 this.Prevod[19].text = "Comprar ahora!";
                 this.Prevod[20].text = "Restaurar compra";
@@ -232,8 +222,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Desbloqueie este dragão";
                 this.Prevod[14].text = "Desbloqueie todos os dragões";
                 this.Prevod[15].text = "Remova anúncios";
-                this.Prevod[16].text = "Desconto" + text;
-                this.Prevod[17].text = "Desconto" + text2;
+                this.Prevod[16].text = "Desconto" + cena1;
+                this.Prevod[17].text = "Desconto" + cena2;
                 this.Prevod[18].text = "Compre agora!";
                 this.Prevod[19].text = "Compre agora!";
                 this.Prevod[20].text = "Recupere compras";
@@ -255,8 +245,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Разблокируй этот дракон";
                 this.Prevod[14].text = "Разблокируй все драконы";
                 this.Prevod[15].text = "Удали рекламу";
-                this.Prevod[16].text = "Скидка" + text;
-                this.Prevod[17].text = "Скидка" + text2;
+                this.Prevod[16].text = "Скидка" + cena1;
+                this.Prevod[17].text = "Скидка" + cena2;
                 this.Prevod[18].text = "Купить сейчас";
                 this.Prevod[19].text = "Купить сейчас";
                 this.Prevod[20].text = "Восстановить покупку";
@@ -278,8 +268,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Odblokuj ten smok";
                 this.Prevod[14].text = "Odblokuj wszystkie smoki";
                 this.Prevod[15].text = "Usuń reklamy";
-                this.Prevod[16].text = "Zniżka" + text;
-                this.Prevod[17].text = "Zniżka" + text2;
+                this.Prevod[16].text = "Zniżka" + cena1;
+                this.Prevod[17].text = "Zniżka" + cena2;
                 this.Prevod[18].text = "Kup teraz";
                 this.Prevod[19].text = "Kup teraz";
                 this.Prevod[20].text = "Przywróć zakup";
@@ -301,8 +291,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Odemknout tento drak";
                 this.Prevod[14].text = "Odemknout všechny draky";
                 this.Prevod[15].text = "Odstranit reklamy";
-                this.Prevod[16].text = "Sleva" + text;
-                this.Prevod[17].text = "Sleva" + text2;
+                this.Prevod[16].text = "Sleva" + cena1;
+                this.Prevod[17].text = "Sleva" + cena2;
                 this.Prevod[18].text = "Hned koupit";
                 this.Prevod[19].text = "Hned koupit";
                 this.Prevod[20].text = "Obnovit koupi";
@@ -324,8 +314,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Upplåt denna drake";
                 this.Prevod[14].text = "Upplåt alla drakar";
                 this.Prevod[15].text = "Avlägsna annonser";
-                this.Prevod[16].text = "Rabatt" + text;
-                this.Prevod[17].text = "Rabatt" + text2;
+                this.Prevod[16].text = "Rabatt" + cena1;
+                this.Prevod[17].text = "Rabatt" + cena2;
                 this.Prevod[18].text = "Köp nu";
                 this.Prevod[19].text = "Köp nu";
                 this.Prevod[20].text = "Återinsätt inköp";
@@ -347,8 +337,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Ontgrendelen deze draak";
                 this.Prevod[14].text = "Ontgrendelen alle draken";
                 this.Prevod[15].text = "Verwijderen advertenties";
-                this.Prevod[16].text = "Korting" + text;
-                this.Prevod[17].text = "Korting" + text2;
+                this.Prevod[16].text = "Korting" + cena1;
+                this.Prevod[17].text = "Korting" + cena2;
                 this.Prevod[18].text = "Koop nu";
                 this.Prevod[19].text = "Koop nu";
                 this.Prevod[20].text = "Herstel aankoop";
@@ -370,8 +360,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Otključajte ovog zmaja";
                 this.Prevod[14].text = "Otključajte sve zmajeve";
                 this.Prevod[15].text = "Uklonite reklame";
-                this.Prevod[16].text = "Popust" + text;
-                this.Prevod[17].text = "Popust" + text2;
+                this.Prevod[16].text = "Popust" + cena1;
+                this.Prevod[17].text = "Popust" + cena2;
                 this.Prevod[18].text = "Kupi odmah";
                 this.Prevod[19].text = "Kupi odmah";
                 this.Prevod[20].text = "Povrati kupovinu";
@@ -393,8 +383,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Otkljucajte ovog zmaja";
                 this.Prevod[14].text = "Otkljucajte sve zmajeve";
                 this.Prevod[15].text = "Uklonite reklame";
-                this.Prevod[16].text = "Popust" + text;
-                this.Prevod[17].text = "Popust" + text2;
+                this.Prevod[16].text = "Popust" + cena1;
+                this.Prevod[17].text = "Popust" + cena2;
                 this.Prevod[18].text = "Kupi odmah";
                 this.Prevod[19].text = "Kupi odmah";
                 this.Prevod[20].text = "Povrati kupovinu";
@@ -416,8 +406,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Bu ejderhayı aç";
                 this.Prevod[14].text = "Tüm ejderhaları aç";
                 this.Prevod[15].text = "Reklami kaldir";
-                this.Prevod[16].text = "Indirim" + text;
-                this.Prevod[17].text = "Indirim" + text2;
+                this.Prevod[16].text = "Indirim" + cena1;
+                this.Prevod[17].text = "Indirim" + cena2;
                 this.Prevod[18].text = "Şimdi alın";
                 this.Prevod[19].text = "Şimdi alın";
                 this.Prevod[20].text = "Alımı restore et";
@@ -439,8 +429,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "解锁这条龙";
                 this.Prevod[14].text = "解锁所有龙";
                 this.Prevod[15].text = "移除广告";
-                this.Prevod[16].text = "特价" + text;
-                this.Prevod[17].text = "特价" + text2;
+                this.Prevod[16].text = "特价" + cena1;
+                this.Prevod[17].text = "特价" + cena2;
                 this.Prevod[18].text = "即刻购买";
                 this.Prevod[19].text = "即刻购买";
                 this.Prevod[20].text = "恢复购买";
@@ -486,8 +476,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Buka naga ini";
                 this.Prevod[14].text = "Buka semua naga";
                 this.Prevod[15].text = "Hilangkan iklan";
-                this.Prevod[16].text = "Diskon" + text;
-                this.Prevod[17].text = "Diskon" + text2;
+                this.Prevod[16].text = "Diskon" + cena1;
+                this.Prevod[17].text = "Diskon" + cena2;
                 this.Prevod[18].text = "Beli sekarang";
                 this.Prevod[19].text = "Beli sekarang";
                 this.Prevod[20].text = "Pulihkan pembelian";
@@ -509,8 +499,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "이 용을 사용";
                 this.Prevod[14].text = "모든 용사용";
                 this.Prevod[15].text = "광고 없애기";
-                this.Prevod[16].text = "할인" + text;
-                this.Prevod[17].text = "할인" + text2;
+                this.Prevod[16].text = "할인" + cena1;
+                this.Prevod[17].text = "할인" + cena2;
                 this.Prevod[18].text = "지금 구매하기";
                 this.Prevod[19].text = "지금 구매하기";
                 this.Prevod[20].text = "구매 복원하기";
@@ -532,8 +522,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "この竜使えるようにする";
                 this.Prevod[14].text = "すべてのドラゴン使えるようにする";
                 this.Prevod[15].text = "広告を取り除く";
-                this.Prevod[16].text = "割引" + text;
-                this.Prevod[17].text = "割引" + text2;
+                this.Prevod[16].text = "割引" + cena1;
+                this.Prevod[17].text = "割引" + cena2;
                 this.Prevod[18].text = "今すぐ購入";
                 this.Prevod[19].text = "今すぐ購入";
                 this.Prevod[20].text = "購入アイテムを再度読み込む";
@@ -579,8 +569,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Ξεκλειδώστε αυτό το δράκο";
                 this.Prevod[14].text = "Ξεκλειδώστε όλες οι δράκοι";
                 this.Prevod[15].text = "Αφαιρέσετε τις διαφημίσεις";
-                this.Prevod[16].text = "Εκπτωση" + text;
-                this.Prevod[17].text = "Εκπτωση" + text2;
+                this.Prevod[16].text = "Εκπτωση" + cena1;
+                this.Prevod[17].text = "Εκπτωση" + cena2;
                 this.Prevod[18].text = "Αγοράστε τώρα";
                 this.Prevod[19].text = "Αγοράστε τώρα";
                 this.Prevod[20].text = "Αποκαταστήστε αγορά";
@@ -602,8 +592,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Mở con rồng này";
                 this.Prevod[14].text = "Mở tất cả các con rồng";
                 this.Prevod[15].text = "Xóa quảng cáo";
-                this.Prevod[16].text = "Giảm giá" + text;
-                this.Prevod[17].text = "Giảm giá" + text2;
+                this.Prevod[16].text = "Giảm giá" + cena1;
+                this.Prevod[17].text = "Giảm giá" + cena2;
                 this.Prevod[18].text = "Mua ngay";
                 this.Prevod[19].text = "Mua ngay";
                 this.Prevod[20].text = "Khôi phục lại những thứ đã mua";
@@ -625,8 +615,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Deblochează acest dragon";
                 this.Prevod[14].text = "Deblochează toate dragoni";
                 this.Prevod[15].text = "Elimină reclamele";
-                this.Prevod[16].text = "Reducere" + text;
-                this.Prevod[17].text = "Reducere" + text2;
+                this.Prevod[16].text = "Reducere" + cena1;
+                this.Prevod[17].text = "Reducere" + cena2;
                 this.Prevod[18].text = "Cumpără acum";
                 this.Prevod[19].text = "Cumpără acum";
                 this.Prevod[20].text = "Returnează achiziția";
@@ -648,8 +638,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Отключи този дракон";
                 this.Prevod[14].text = "Отключи всички дракони";
                 this.Prevod[15].text = "Премахни рекламите";
-                this.Prevod[16].text = "Намаление" + text;
-                this.Prevod[17].text = "Намаление" + text2;
+                this.Prevod[16].text = "Намаление" + cena1;
+                this.Prevod[17].text = "Намаление" + cena2;
                 this.Prevod[18].text = "Купи сега!";
                 this.Prevod[19].text = "Купи сега!";
                 this.Prevod[20].text = "Възстанови покупката";
@@ -671,8 +661,8 @@ public class Jezici : UnityEngine.MonoBehaviour
                 this.Prevod[13].text = "Buka naga ini";
                 this.Prevod[14].text = "Buka semua naga";
                 this.Prevod[15].text = "Buang iklan";
-                this.Prevod[16].text = "Diskaun" + text;
-                this.Prevod[17].text = "Diskaun" + text2;
+                this.Prevod[16].text = "Diskaun" + cena1;
+                this.Prevod[17].text = "Diskaun" + cena2;
                 this.Prevod[18].text = "Beli sekarang";
                 this.Prevod[19].text = "Beli sekarang";
                 this.Prevod[20].text = "Kembalikan pembelian";
