@@ -176,7 +176,7 @@ public class Puzzle : MonoBehaviour
 
         foreach (GameObject child in tekstSlika)
         {
-            ((Transform)child.transform).GetComponent<Renderer>().enabled = true;
+            child.transform.GetComponent<Renderer>().enabled = true;
             if (iIzabraniJezik == 19)/*Tajlandski jezik ukoliko postoji slika*/
             {
                 child.GetComponent<Renderer>().material.mainTexture = (Texture)Resources.Load("prevodi/thai_menu/" + child.transform.name);
@@ -187,7 +187,7 @@ public class Puzzle : MonoBehaviour
             }
             else
             {
-                ((Transform)child.transform).GetComponent<Renderer>().enabled = false;
+                child.transform.GetComponent<Renderer>().enabled = false;
             }               
         }
     }
@@ -264,8 +264,6 @@ public class Puzzle : MonoBehaviour
         {
             if (clickedOn.Contains("pp_r"))
             {
-                float xC = GameObject.Find(clickedOn).transform.parent.position.x;
-                float yC = GameObject.Find(clickedOn).transform.parent.position.y;
                 Debug.Log("Dugme gore");
                
                     /*Prvi click na piece*/
@@ -454,8 +452,8 @@ public class Puzzle : MonoBehaviour
 
                 Vector2 pom = mapaKomadica[codeStr];
 
-				float xx=(textureOffsetX+(0.125f)*(float)pom.x-(float)x*(1/16f));
-				float yy=(textureOffsetY-(0.125f)*(float)pom.y+(float)y*(1/16f));
+				float xx=(textureOffsetX+(0.125f)*pom.x-(float)x*(1/16f));
+				float yy=(textureOffsetY-(0.125f)*pom.y+(float)y*(1/16f));
                         
 				gO.transform.GetComponent<Renderer>().material.SetTextureScale("_DecalTex", new Vector2(textureScaleX,textureScaleY));
                 gO.transform.GetComponent<Renderer>().material.SetTextureOffset("_DecalTex", new Vector2(xx,yy));
@@ -641,11 +639,10 @@ public class Puzzle : MonoBehaviour
 	   int AB=UnityEngine.Random.Range(1, 3);
         PlayerPrefs.SetInt("AB_testing", 1);
 		if(PlayerPrefs.GetInt("AB_testing",1)==1){ 
-        AD_tools ad_tools = GameObject.Find("_init").GetComponent<AD_tools>();
 	AD_tools.showInterstitial("GameOver_A");
         }
         ekranZaKraj.SetActive(true);
-        ((SpriteRenderer)GameObject.Find("GallerySetPhoto").transform.GetComponent<SpriteRenderer>()).sprite= PodesiScenu.SetPhoneImage ?
+        GameObject.Find("GallerySetPhoto").transform.GetComponent<SpriteRenderer>().sprite= PodesiScenu.SetPhoneImage ?
             Sprite.Create(Postavi.teks, new Rect(0, 0, Postavi.teks.width, Postavi.teks.height), new Vector2(0.5f, 0.5f)) : (Sprite)Resources.Load("Start/Slike/" + nazSl, typeof(Sprite));
     }
 
@@ -666,7 +663,7 @@ public class Puzzle : MonoBehaviour
 
             List<GameObject> poss = new List<GameObject>();
             for (int i = 0; i < parent.Length; i++)
-                if (parent[i].transform.childCount == 1 && ((Transform)parent[i].transform.GetChild(0)).GetComponent<BoxCollider>().enabled == true)
+                if (parent[i].transform.childCount == 1 && parent[i].transform.GetChild(0).GetComponent<BoxCollider>().enabled == true)
                 {
                     poss.Add(parent[i]);
                 }
@@ -676,7 +673,7 @@ public class Puzzle : MonoBehaviour
 
                     GameObject pozicija_random = poss[rnd];
 
-                    int indexRnd = ((Transform)pozicija_random.transform.GetChild(0)).GetComponent<PuzzlePiece>().redniBroj;
+                    int indexRnd = pozicija_random.transform.GetChild(0).GetComponent<PuzzlePiece>().redniBroj;
                     skalePiece = AllPuzzlePieces[indexRnd].komadic.transform.localScale;
 
                     List<PuzzleData.PuzzlePieceData> moguciIndeksi = new List<PuzzleData.PuzzlePieceData>();
@@ -708,7 +705,7 @@ public class Puzzle : MonoBehaviour
                     for (; pom < moguciIndeksi.Count; pom++)
                     {
                         int indexPomoc = moguciIndeksi[pom].redniBroj;
-                        if (((Transform)AllPuzzlePieces[indexPomoc].komadic.transform).GetComponent<BoxCollider>().enabled == true)
+                        if (AllPuzzlePieces[indexPomoc].komadic.transform.GetComponent<BoxCollider>().enabled == true)
                         {
                             skalePiece = AllPuzzlePieces[indexPomoc].komadic.transform.localScale;
                             skalePiece2 = skalePiece * 1.2f;
@@ -735,12 +732,12 @@ public class Puzzle : MonoBehaviour
             {
                 rbPom1.transform.position = posPiece + new Vector3(0, 0, -6);
                 rbPom2.transform.position = posPiece2 + new Vector3(0, 0, -5);
-                rbPom1.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, (float)tPomoc * 4);
+                rbPom1.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, tPomoc * 4);
             }
             else if (tPomoc < 1f)
             {
-                rbPom1.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, 1 - ((float)tPomoc - 0.5f) * 4);
-                rbPom2.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, ((float)tPomoc - 0.5f) * 4);
+                rbPom1.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, 1 - (tPomoc - 0.5f) * 4);
+                rbPom2.transform.localScale = Vector3.Slerp(skalePiece, skalePiece2, (tPomoc - 0.5f) * 4);
                 if (tPomoc > 0.5f + 0.5f / 4)
                 {
                     rbPom1.transform.position = posPiece + new Vector3(0, 0, -5);
@@ -750,7 +747,7 @@ public class Puzzle : MonoBehaviour
             else if (tPomoc < 1.5f)
             {
                 rbPom1.transform.localScale = skalePiece;
-                rbPom2.transform.localScale = Vector3.Slerp(skalePiece2, skalePiece, ((float)tPomoc - 1f) * 4);
+                rbPom2.transform.localScale = Vector3.Slerp(skalePiece2, skalePiece, (tPomoc - 1f) * 4);
             }
             else
             {
@@ -917,8 +914,6 @@ public class Puzzle : MonoBehaviour
         float xOffset = pozadina2.transform.localScale.x / 3 + 95;
         float yOffset = pozadina2.transform.localScale.y / 4.5f + 10;
         
-        int pom = 0;
-        int nivo = 0;
         
         PuzzleData.PuzzlePieceData[] ppds = new PuzzleData.PuzzlePieceData[ukupanBrKom];
 
@@ -965,7 +960,7 @@ public class Puzzle : MonoBehaviour
 
         foreach (Transform child in a)
         {           
-            if (child.name.Contains("par") && ((Renderer)child.GetChild(0).GetComponent<MeshRenderer>()).enabled == true)
+            if (child.name.Contains("par") && child.GetChild(0).GetComponent<MeshRenderer>().enabled == true)
                 brDece++;
         }
         return brDece;
@@ -1080,10 +1075,10 @@ public class Puzzle : MonoBehaviour
             }
             else
             {
-                ((Collider)((Transform)GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform).GetComponent<BoxCollider>()).enabled = false;
+                GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform.GetComponent<BoxCollider>().enabled = false;
                 GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform.position = new Vector3(GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform.position.x,
                     GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform.position.y, 1.6f);
-                dictionary.Remove(((Transform)GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform).name);           
+                dictionary.Remove(GameObject.FindGameObjectsWithTag("PuzzlePiece")[i].transform.name);           
             } 
         }
     }
@@ -1099,12 +1094,11 @@ public class Puzzle : MonoBehaviour
          {
            ret= true;
             int brojDece =GameObject.Find(imeDela).transform.parent.childCount;
-            string roditelj=((Transform)GameObject.Find(imeDela).transform.parent).name;
             for (int i=0;i < brojDece;i++)
 			{
-			imeDela = ((Transform)GameObject.Find(imeDela).transform.parent.GetChild(i)).name;
+			imeDela = GameObject.Find(imeDela).transform.parent.GetChild(i).name;
 				GameObject.Find(imeDela).transform.position = new Vector3 (dictionary [imeDela].x,dictionary [imeDela].y,0);
-				((Collider)((Transform)GameObject.Find(imeDela).transform).GetComponent<BoxCollider> ()).enabled = false;
+				GameObject.Find(imeDela).transform.GetComponent<BoxCollider> ().enabled = false;
                 dictionary.Remove(imeDela);
 			}
 
