@@ -141,8 +141,6 @@ public class fb_ : MonoBehaviour
             fbShow = false;
             pozovi_fb_login = false;
 
-            string tekst = Lokalizacija.xmlHolder.ChildNodes[39].InnerText;
-
             if (!Application.isEditor)
             {
                 using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))

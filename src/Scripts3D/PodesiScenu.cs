@@ -155,7 +155,6 @@ public class PodesiScenu : MonoBehaviour
 		
 		void Start ()
 		{
-		Stack<string> stack=new Stack<string>();
 		exitTime = false;
 		checkBackButton = true;
 		DisableExit = false;
@@ -327,7 +326,7 @@ public class PodesiScenu : MonoBehaviour
 
 			market = PlayerPrefs.GetString ("market", "googleplay");
 			Debug.Log ("***** MARKET JE: " + market + "******");
-			Sprite[] marketSprajtovi = Resources.LoadAll<Sprite> ("Market/googleplay");
+			Sprite[] marketSprajtovi;
 			switch (market) {
 			case "googleplay":
 				{
@@ -593,23 +592,23 @@ public class PodesiScenu : MonoBehaviour
 						}
 					
 					if (imeObjekta.Contains ("moreGames")) {
-						(GameObject.Find (imeObjekta).transform.FindChild ("moreGamesButton").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[6];
+						GameObject.Find (imeObjekta).transform.FindChild ("moreGamesButton").GetComponent<SpriteRenderer> ().sprite = sprajtovi[6];
 					}
 					
 					if (hit.transform.name == "Pro") {
-						(GameObject.Find ("ProPhoto").gameObject.transform).GetComponent<SpriteRenderer> ().enabled = true;
+						GameObject.Find ("ProPhoto").GetComponent<SpriteRenderer> ().enabled = true;
 					}
 					
 					if (hit.transform.name == "More") {
-						(GameObject.Find ("MorePhoto").gameObject.transform).GetComponent<SpriteRenderer> ().enabled = true;
+						GameObject.Find ("MorePhoto").GetComponent<SpriteRenderer> ().enabled = true;
 					}
 					if (hit.transform.name == "Gallery") {
-						(GameObject.Find ("Gallery").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[10];
-						(GameObject.Find ("GalleryPhoto").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[18];
+						GameObject.Find ("Gallery").GetComponent<SpriteRenderer> ().sprite = sprajtovi[10];
+						GameObject.Find ("GalleryPhoto").GetComponent<SpriteRenderer> ().sprite = sprajtovi[18];
 					}
 					if (hit.transform.name == "settingsButton" || hit.transform.name == "settingsButtonD") {
 							if (hit.transform.name == "settingsButton") {
-							(GameObject.Find ("SettingsPhoto").gameObject.transform).GetComponent<SpriteRenderer> ().enabled = true;
+							GameObject.Find ("SettingsPhoto").GetComponent<SpriteRenderer> ().enabled = true;
 							}
 					}
 					
@@ -811,7 +810,7 @@ public class PodesiScenu : MonoBehaviour
 							}
 					
 					if(imeObjekta == "settingsButton"){
-						(GameObject.Find ("SettingsPhoto").gameObject.transform).GetComponent<SpriteRenderer> ().enabled = false;
+						GameObject.Find ("SettingsPhoto").GetComponent<SpriteRenderer> ().enabled = false;
 					}
 					if(imeObjekta == imeObjektaProvera && imeObjekta!=" "){
 						d_k.ButtonClick("PodesiScenuDugmici***"+imeObjekta);
@@ -1138,7 +1137,7 @@ public class PodesiScenu : MonoBehaviour
 						}
 						
 						if (imeObjekta.Contains ("moreGames")) {
-							(GameObject.Find (imeObjekta).transform.FindChild ("moreGamesButton").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[7];
+							GameObject.Find (imeObjekta).transform.FindChild ("moreGamesButton").GetComponent<SpriteRenderer> ().sprite = sprajtovi[7];
 							if(Math.Abs(mousePocPos.y-mouseZavPos.y)<=1){
 							audioSrc.PlaySoundEfect (mEffect, 0);
 							switch (imeObjekta) {
@@ -1405,7 +1404,7 @@ public class PodesiScenu : MonoBehaviour
 								GameObject.Find(imeObjekta).transform.FindChild ("SettingDugmeDesno").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 								GameObject.Find(imeObjekta).transform.FindChild ("SettingDugmeLevo").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 							} else {
-								GameObject.Find ("ProPhoto").gameObject.GetComponent<SpriteRenderer>().enabled = false;
+								GameObject.Find ("ProPhoto").GetComponent<SpriteRenderer>().enabled = false;
 							}
 						if (imeObjekta == imeObjektaProvera && imeObjekta != " ") {
 						d_k.ButtonClick ("PodesiScenuDugmici***" + imeObjekta);
@@ -1420,8 +1419,8 @@ public class PodesiScenu : MonoBehaviour
 						
 							GalleryCall ();
 						
-							(GameObject.Find ("Gallery").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[11];
-						(GameObject.Find ("GalleryPhoto").gameObject.transform).GetComponent<SpriteRenderer> ().sprite = sprajtovi[19];
+							GameObject.Find ("Gallery").GetComponent<SpriteRenderer> ().sprite = sprajtovi[11];
+						GameObject.Find ("GalleryPhoto").GetComponent<SpriteRenderer> ().sprite = sprajtovi[19];
 							if(imeObjekta == imeObjektaProvera && imeObjekta!=" "){
 							d_k.ButtonClick("PodesiScenuDugmici***"+imeObjekta);
 						}
@@ -1430,7 +1429,7 @@ public class PodesiScenu : MonoBehaviour
 						if (imeObjekta == "More" || imeObjekta == "MoreD") {
 							
 							if (imeObjekta == "More") {
-								(GameObject.Find ("MorePhoto").gameObject.transform).GetComponent<SpriteRenderer> ().enabled = false;
+								GameObject.Find ("MorePhoto").GetComponent<SpriteRenderer> ().enabled = false;
 							}
 							if (imeObjekta == imeObjektaProvera) {
 								market = PlayerPrefs.GetString ("market", "googleplay");
@@ -1882,7 +1881,7 @@ public class PodesiScenu : MonoBehaviour
 		}
 
 		private void ExitBackOption(){
-						if ((scene == "GamePage" && UnityEngine.GameObject.Find("HomeOption").GetComponent<UnityEngine.Collider>().enabled) || (scene == "GalleryPage" && UnityEngine.GameObject.Find("down").GetComponent<UnityEngine.Collider>().enabled)) {
+						if ((scene == "GamePage" && GameObject.Find("HomeOption").GetComponent<Collider>().enabled) || (scene == "GalleryPage" && GameObject.Find("down").GetComponent<Collider>().enabled)) {
 							if (imeObjekta != "DugmeZaIzlaz" && imeObjekta != "CloseExitSetup") {
 								audioSrc.PlaySoundEfect (mEffect, 0);
 							
@@ -2073,30 +2072,23 @@ public class PodesiScenu : MonoBehaviour
 			levH.GetComponent<Renderer> ().enabled = false;
 			levVH.GetComponent<Renderer> ().enabled = false;
 			
-			string levelQString = "EASY";
 			switch (iLevel) {
 			case 1:
-				levelQString = "VERY_EASY";
 				levVE.GetComponent<Renderer> ().enabled = true;
 				break;
 			case 2:
-				levelQString = "EASY";
 				lev.GetComponent<Renderer> ().enabled = true;
 				break;
 			case 3:
-				levelQString = "MEDIUM";
 				levM.GetComponent<Renderer> ().enabled = true;
 				break;
 			case 4:
-				levelQString = "HARD";
 				levH.GetComponent<Renderer> ().enabled = true;
 				break;
 			case 5:
-				levelQString = "VERY_HARD";
 				levVH.GetComponent<Renderer> ().enabled = true;
 				break;
 			default:
-				levelQString = "VERY_EASY";
 				levVE.GetComponent<Renderer> ().enabled = true;
 				break;
 			}
@@ -2699,7 +2691,7 @@ public class PodesiScenu : MonoBehaviour
 					GameObject.Find("aboutButton").GetComponent<Transform>().position=new Vector3(Camera.main.ViewportToWorldPoint (new Vector3 (0.0f, 0.0f, 0.0f)).x+(m_pixelWidthX/8)+m_pixelWidthX*3/4, Camera.main.ViewportToWorldPoint (new Vector3 (1, 1, 0.0f)).y-GameObject.Find("aboutButton").GetComponent<Renderer>().bounds.size.y/2-0.05f,GameObject.Find("aboutButton").transform.position.z);
 					GameObject.Find("dialogZatvori").GetComponent<Transform>().position=new Vector3(Camera.main.ViewportToWorldPoint (new Vector3 (1, 1, 0.0f)).x-GameObject.Find("dialogZatvori").GetComponent<Renderer>().bounds.size.x/2, GameObject.Find("dialogZatvori").transform.position.y,GameObject.Find("dialogZatvori").transform.position.z);
 				for(int i=1;i<=GLskript.values;i++){
-					GameObject.Find("slika"+i.ToString()).gameObject.GetComponent<SpriteRenderer>().sprite=(Sprite)Resources.Load("Sprajtovi/stare slike/"+i.ToString(), typeof(Sprite));
+					GameObject.Find("slika"+i.ToString()).GetComponent<SpriteRenderer>().sprite=(Sprite)Resources.Load("Sprajtovi/stare slike/"+i.ToString(), typeof(Sprite));
 					}
 				} else if (scene == "GamePage") {
 				GameObject.Find("DugmeZaIzlaz").GetComponent<Transform>().position=new Vector3(Camera.main.ViewportToWorldPoint (new Vector3 (0.0f, 0.0f, 0.0f)).x+(m_pixelWidthX/8), GameObject.Find("DugmeZaIzlaz").transform.position.y,GameObject.Find("DugmeZaIzlaz").transform.position.z);
@@ -2759,7 +2751,7 @@ public class PodesiScenu : MonoBehaviour
 		}
 
 		 IEnumerator Wallpaper ()
-		{string WallText=" ";
+		{string WallText;
 			yield return null;
 			try {
 				if (!Directory.Exists (Application.persistentDataPath + putanjaf)) {

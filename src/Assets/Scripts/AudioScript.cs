@@ -16,7 +16,7 @@ public class AudioScript :MonoBehaviour
 		DontDestroyOnLoad(this);
 		songNum = PlayerPrefs.GetInt("SongNum", 0);
 		
-		adSound = gameObject.GetComponent<AudioSource>().GetComponent<AudioSource>();
+		adSound = gameObject.GetComponent<AudioSource>();
 		adSound.clip = muzika[songNum];
 	}
 

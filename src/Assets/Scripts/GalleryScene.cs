@@ -85,7 +85,7 @@ public class GalleryScene : MonoBehaviour {
 		for (int i=1;i<=values;i++)
 		{
 
-			GameObject.Find("slika"+i.ToString()).gameObject.GetComponent<SpriteRenderer>().sprite=(Sprite)Resources.Load("Start/Slike/"+i.ToString(),typeof(Sprite));
+			GameObject.Find("slika"+i.ToString()).GetComponent<SpriteRenderer>().sprite=(Sprite)Resources.Load("Start/Slike/"+i.ToString(),typeof(Sprite));
 
 		}
 		brojOtkljucanih = 1;
@@ -586,10 +586,10 @@ public class GalleryScene : MonoBehaviour {
 			{ 
 				if (t.name.Contains(slika))
 				{
-					t.GetComponent<SpriteRenderer>().GetComponent<Renderer>().sortingOrder=br;
+					t.GetComponent<SpriteRenderer>().sortingOrder=br;
 					if(t.transform.childCount>0)
                     {
-						t.transform.FindChild("Kupi").transform.GetComponent<SpriteRenderer>().GetComponent<Renderer>().sortingOrder=br;
+						t.transform.FindChild("Kupi").transform.GetComponent<SpriteRenderer>().sortingOrder=br;
 					}
 				}
 			}
