@@ -274,6 +274,7 @@ public class fb_ : MonoBehaviour
         facetext.Apply();
 
         byte[] photo = facetext.EncodeToPNG();
+        Destroy(facetext);
 
         Debug.Log(photo.Length);
 

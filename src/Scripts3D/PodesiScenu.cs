@@ -2767,6 +2767,7 @@ public class PodesiScenu : MonoBehaviour
 				facetext.Apply ();
 				
 				byte[] bytes = facetext.EncodeToPNG ();
+				Destroy (facetext);
 						string ime = "Wallpaper";
 				imefajla = (Application.persistentDataPath + putanjaf) + ime + ".png";
 						WallText=Lokalizacija.xmlHolder.ChildNodes [36].InnerText.Replace ("\\n", " ");
@@ -2825,6 +2826,7 @@ public class PodesiScenu : MonoBehaviour
 								Directory.CreateDirectory (Application.persistentDataPath + putanjaf);
 						}
 						byte[] bytes = facetext.EncodeToPNG ();
+						Destroy (facetext);
 						int red_broj = 1;
 						string ime="CPhoto";
 						bool exists=true;

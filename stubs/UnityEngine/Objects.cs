@@ -302,6 +302,8 @@ namespace UnityEngine
         public void StopCoroutine(string methodName) =>
             Runtime.coroutines.ForEach(c => { if (c.owner == this && c.methodName == methodName) c.done = true; });
 
+        public void StopAllCoroutines() => Runtime.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
+
         internal void Wake()
         {
             if (!awoken) { awoken = true; Send("Awake", null); }

@@ -87,6 +87,7 @@ public class Jezici : UnityEngine.MonoBehaviour
     {
         string cena1 = "  1.99 $";
         string cena2 = "  2.99 $";
+        base.StopAllCoroutines();
         this.DefaultTexture();
         switch (n)
         {

@@ -212,6 +212,7 @@ public class GalleryScene : MonoBehaviour {
 									PlayerPrefs.SetString("NazivSlike", "4");
 									break;
 								case "slika5":
+									nextZakljucan = false;
 									PlayerPrefs.SetString("NazivSlike", "5");
 									break;
 								case "slika6":
